@@ -6,6 +6,10 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
 {
     public class MyDBContext : DbContext
     {
+        public MyDBContext()
+            : base("name=MainDBConnectionString")
+        {
+        }
 
         public DbSet<DocGenInfo> docGenInfo { get; set; }
         public DbSet<DocDesiInfo> docDesiInfo { get; set; }

@@ -390,6 +390,10 @@ namespace EVROTRA.JALLEBEX.PRM.MainApp.Models
                 his.testSle = tdr.calculateSleTest(temp, dsle);
 
             }
+            if (b != null)
+            {
+                his.testBasdai = tdr.calculateBasdaiTest(b);
+            }
             if (a != null && tj != null && s != null)
             {
                 his.testAsdas = tdr.calculateAsdas(a.spinalPain, a.stiff, tj.uac, a.pheripheralArthritis, s.crp);
@@ -458,6 +462,7 @@ namespace EVROTRA.JALLEBEX.PRM.MainApp.Models
 
             if (!string.IsNullOrWhiteSpace(sle.VisualDisturbance))
                 templ.Add("VisualDisturbance");
+            tempSle.items = templ;
             return tempSle;
         }
         public void updatePatientVariableHis()

@@ -1,0 +1,14 @@
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace EVROTRA.JALLEBEX.PRM.Entities
+{
+    [Table("DocDesiInfo", Schema = "dbo")]
+    public class DocDesiInfo
+    {
+        [Key]
+        public int id { get; set; }
+        public string userName { get; set; }
+        public string designation { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace EVROTRA.JALLEBEX.PRM.Entities
+{
+    [Table("DocPatTrack", Schema = "dbo")]
+    public class DocPatTrack
+    {
+        [Key]
+        public int id { get; set; }
+        public string userName { get; set; }
+        public string patientId { get; set; }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace EVROTRA.JALLEBEX.PRM.Entities
+{
+    [Table("PatMedicineInfo", Schema = "dbo")]
+    public class PatMedicineInfo
+    {
+        [Key]
+        public int id { get; set; }
+        public string patientId { get; set; }
+        public DateTime visitDate { get; set; }
+        public string medName { get; set; }
+        public string medDose { get; set; }
+        public string medType { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace EVROTRA.JALLEBEX.PRM.Entities
+{
+    [Table("Prescription", Schema = "dbo")]
+    public class Prescription
+    {
+        [Key]
+        public int id { get; set; }
+        public string patientId { get; set; }
+        public DateTime visitDate { get; set; }
+        public string details { get; set; }
+    }
+}

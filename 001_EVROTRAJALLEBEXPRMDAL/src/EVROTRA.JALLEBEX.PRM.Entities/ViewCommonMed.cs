@@ -1,0 +1,14 @@
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace EVROTRA.JALLEBEX.PRM.Entities
+{
+    [Table("ViewCommonMed", Schema = "dbo")]
+    public class ViewCommonMed
+    {
+        [Key]
+        public int id { get; set; }
+        public string medName { get; set; }
+        public string Flag { get; set; }
+    }
+}

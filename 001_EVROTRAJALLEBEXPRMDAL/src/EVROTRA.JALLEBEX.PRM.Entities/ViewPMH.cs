@@ -1,0 +1,14 @@
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace EVROTRA.JALLEBEX.PRM.Entities
+{
+    [Table("ViewPMH", Schema = "dbo")]
+    public class ViewPMH
+    {
+        [Key]
+        public int id { get; set; }
+        public string pmhName { get; set; }
+        public string Flag { get; set; }
+    }
+}

@@ -1,0 +1,1 @@
+<%@ Application Inherits="EVROTRA.JALLEBEX.PRM.MainApp.MvcApplication" Language="C#" %>
