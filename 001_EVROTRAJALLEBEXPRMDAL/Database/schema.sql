@@ -1,7 +1,8 @@
--- The PRM database's schema for PostgreSQL: one table for each entity of MyDBContext, named as its [Table] attribute names it.
+-- The PRM database's schema for PostgreSQL: one table for each entity of MyDBContext, named as its [Table] attribute names it
+-- (in lower case, so that plain SQL such as PRMDataService.removeAllRecord reaches it unquoted).
 CREATE SCHEMA IF NOT EXISTS dbo;
 
-CREATE TABLE dbo."DocGenInfo" (
+CREATE TABLE dbo.docgeninfo (
     "username" text PRIMARY KEY,
     "password" text,
     "firstName" text,
@@ -9,32 +10,32 @@ CREATE TABLE dbo."DocGenInfo" (
     "category" text
 );
 
-CREATE TABLE dbo."DocDesiInfo" (
+CREATE TABLE dbo.docdesiinfo (
     "id" serial PRIMARY KEY,
     "userName" text,
     "designation" text
 );
 
-CREATE TABLE dbo."DocQuaInfo" (
+CREATE TABLE dbo.docquainfo (
     "Id" serial PRIMARY KEY,
     "userName" text,
     "qualification" text
 );
 
-CREATE TABLE dbo."DocPatTrack" (
+CREATE TABLE dbo.docpattrack (
     "id" serial PRIMARY KEY,
     "userName" text,
     "patientId" text
 );
 
-CREATE TABLE dbo."PatDiseaseInfo" (
+CREATE TABLE dbo.patdiseaseinfo (
     "Id" serial PRIMARY KEY,
     "patientId" text,
     "visitDate" timestamp,
     "disease" text
 );
 
-CREATE TABLE dbo."PatGeneralHistory" (
+CREATE TABLE dbo.patgeneralhistory (
     "id" serial PRIMARY KEY,
     "patientId" text,
     "visitDate" timestamp,
@@ -47,7 +48,7 @@ CREATE TABLE dbo."PatGeneralHistory" (
     "age" integer
 );
 
-CREATE TABLE dbo."PatGenInfo" (
+CREATE TABLE dbo.patgeninfo (
     "patientId" text PRIMARY KEY,
     "firstName" text,
     "lastName" text,
@@ -56,7 +57,7 @@ CREATE TABLE dbo."PatGenInfo" (
     "city" text
 );
 
-CREATE TABLE dbo."patJointInfo" (
+CREATE TABLE dbo.patjointinfo (
     "id" serial PRIMARY KEY,
     "patientId" text,
     "visitDate" timestamp,
@@ -67,7 +68,7 @@ CREATE TABLE dbo."patJointInfo" (
     "das28" double precision
 );
 
-CREATE TABLE dbo."PatLabInfo" (
+CREATE TABLE dbo.patlabinfo (
     "id" serial PRIMARY KEY,
     "patientId" text,
     "visitDate" timestamp,
@@ -76,7 +77,7 @@ CREATE TABLE dbo."PatLabInfo" (
     "labResult" text
 );
 
-CREATE TABLE dbo."PatMedicineInfo" (
+CREATE TABLE dbo.patmedicineinfo (
     "id" serial PRIMARY KEY,
     "patientId" text,
     "visitDate" timestamp,
@@ -85,21 +86,21 @@ CREATE TABLE dbo."PatMedicineInfo" (
     "medType" text
 );
 
-CREATE TABLE dbo."PatPMH_Info" (
+CREATE TABLE dbo.patpmh_info (
     "id" serial PRIMARY KEY,
     "patientId" text,
     "visitDate" timestamp,
     "pmh" text
 );
 
-CREATE TABLE dbo."PatRosInfo" (
+CREATE TABLE dbo.patrosinfo (
     "id" serial PRIMARY KEY,
     "patientId" text,
     "visitDate" timestamp,
     "ros" text
 );
 
-CREATE TABLE dbo."PatUniqueHistory" (
+CREATE TABLE dbo.patuniquehistory (
     "id" serial PRIMARY KEY,
     "patientId" text,
     "visitDate" timestamp,
@@ -108,14 +109,14 @@ CREATE TABLE dbo."PatUniqueHistory" (
     "fh" text
 );
 
-CREATE TABLE dbo."PatVisitHistory" (
+CREATE TABLE dbo.patvisithistory (
     "id" serial PRIMARY KEY,
     "patientId" text,
     "visitDate" timestamp,
     "problemList" text
 );
 
-CREATE TABLE dbo."TestAsdas" (
+CREATE TABLE dbo.testasdas (
     "id" serial PRIMARY KEY,
     "patientId" text,
     "visitDate" timestamp,
@@ -124,7 +125,7 @@ CREATE TABLE dbo."TestAsdas" (
     "pheripheralArthritis" integer
 );
 
-CREATE TABLE dbo."TestDapsa" (
+CREATE TABLE dbo.testdapsa (
     "id" serial PRIMARY KEY,
     "patientId" text,
     "visitDate" timestamp,
@@ -132,14 +133,14 @@ CREATE TABLE dbo."TestDapsa" (
     "pp" integer
 );
 
-CREATE TABLE dbo."TestSdai" (
+CREATE TABLE dbo.testsdai (
     "id" serial PRIMARY KEY,
     "patientId" text,
     "visitDate" timestamp,
     "crp" integer
 );
 
-CREATE TABLE dbo."TestSle" (
+CREATE TABLE dbo.testsle (
     "id" serial PRIMARY KEY,
     "patientId" text,
     "visitDate" timestamp,
@@ -167,7 +168,7 @@ CREATE TABLE dbo."TestSle" (
     "Leuhpenia" text
 );
 
-CREATE TABLE dbo."testBasdai" (
+CREATE TABLE dbo.testbasdai (
     "id" serial PRIMARY KEY,
     "patientId" text,
     "visitDate" timestamp,
@@ -179,63 +180,63 @@ CREATE TABLE dbo."testBasdai" (
     "durationOfMorningStiffness" double precision
 );
 
-CREATE TABLE dbo."ViewCommonLab" (
+CREATE TABLE dbo.viewcommonlab (
     "id" serial PRIMARY KEY,
     "labName" text,
     "labType" text,
     "Flag" text
 );
 
-CREATE TABLE dbo."ViewHistoryLab" (
+CREATE TABLE dbo.viewhistorylab (
     "id" serial PRIMARY KEY,
     "labName" text,
     "labType" text,
     "Flag" text
 );
 
-CREATE TABLE dbo."ViewVisitLab" (
+CREATE TABLE dbo.viewvisitlab (
     "id" serial PRIMARY KEY,
     "labName" text,
     "labType" text,
     "Flag" text
 );
 
-CREATE TABLE dbo."ViewCommonMed" (
+CREATE TABLE dbo.viewcommonmed (
     "id" serial PRIMARY KEY,
     "medName" text,
     "Flag" text
 );
 
-CREATE TABLE dbo."ViewHistoryMed" (
+CREATE TABLE dbo.viewhistorymed (
     "id" serial PRIMARY KEY,
     "medName" text,
     "Flag" text
 );
 
-CREATE TABLE dbo."ViewVisitMed" (
+CREATE TABLE dbo.viewvisitmed (
     "id" serial PRIMARY KEY,
     "medName" text,
     "Flag" text
 );
 
-CREATE TABLE dbo."ViewPMH" (
+CREATE TABLE dbo.viewpmh (
     "id" serial PRIMARY KEY,
     "pmhName" text,
     "Flag" text
 );
 
-CREATE TABLE dbo."ViewRos" (
+CREATE TABLE dbo.viewros (
     "id" serial PRIMARY KEY,
     "rosName" text,
     "Flag" text
 );
 
-CREATE TABLE dbo."viewDisease" (
+CREATE TABLE dbo.viewdisease (
     "id" serial PRIMARY KEY,
     "diseaseName" text
 );
 
-CREATE TABLE dbo."Prescription" (
+CREATE TABLE dbo.prescription (
     "id" serial PRIMARY KEY,
     "patientId" text,
     "visitDate" timestamp,

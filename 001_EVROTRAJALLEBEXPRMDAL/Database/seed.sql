@@ -1,29 +1,29 @@
 -- The PRM database's seed data: the first admin account and the lookup lists that the forms offer.
-INSERT INTO dbo."DocGenInfo" ("username", "password", "firstName", "lastName", "category") VALUES ('admin', 'admin123', 'Clinic', 'Admin', 'Admin');
+INSERT INTO dbo.docgeninfo ("username", "password", "firstName", "lastName", "category") VALUES ('admin', 'admin123', 'Clinic', 'Admin', 'Admin');
 
-INSERT INTO dbo."viewDisease" ("diseaseName") VALUES
+INSERT INTO dbo.viewdisease ("diseaseName") VALUES
     ('Rheumatoid Arthritis'), ('Ankylosing Spondylitis'), ('Psoriatic Arthritis'), ('Systemic Lupus Erythematosus'), ('Gout'), ('Osteoarthritis');
 
-INSERT INTO dbo."ViewRos" ("rosName", "Flag") VALUES
+INSERT INTO dbo.viewros ("rosName", "Flag") VALUES
     ('Fever', 'YES'), ('Weight Loss', 'YES'), ('Morning Stiffness', 'YES'), ('Skin Rash', 'YES'), ('Dry Eyes', 'YES'), ('Oral Ulcers', 'YES');
 
-INSERT INTO dbo."ViewPMH" ("pmhName", "Flag") VALUES
+INSERT INTO dbo.viewpmh ("pmhName", "Flag") VALUES
     ('Diabetes', 'YES'), ('Hypertension', 'YES'), ('Tuberculosis', 'YES'), ('Asthma', 'YES');
 
-INSERT INTO dbo."ViewVisitMed" ("medName", "Flag") VALUES
+INSERT INTO dbo.viewvisitmed ("medName", "Flag") VALUES
     ('Methotrexate', 'YES'), ('Hydroxychloroquine', 'YES'), ('Sulfasalazine', 'YES'), ('Prednisolone', 'YES');
 
-INSERT INTO dbo."ViewHistoryMed" ("medName", "Flag") VALUES
+INSERT INTO dbo.viewhistorymed ("medName", "Flag") VALUES
     ('NSAIDs', 'YES'), ('Steroids', 'YES'), ('Leflunomide', 'YES');
 
-INSERT INTO dbo."ViewCommonMed" ("medName", "Flag") VALUES
+INSERT INTO dbo.viewcommonmed ("medName", "Flag") VALUES
     ('Folic Acid', 'YES'), ('Calcium', 'YES'), ('Vitamin D', 'YES');
 
-INSERT INTO dbo."ViewVisitLab" ("labName", "labType", "Flag") VALUES
+INSERT INTO dbo.viewvisitlab ("labName", "labType", "Flag") VALUES
     ('ESR', 'Blood', 'YES'), ('CRP', 'Blood', 'YES'), ('Hb', 'Blood', 'YES');
 
-INSERT INTO dbo."ViewHistoryLab" ("labName", "labType", "Flag") VALUES
+INSERT INTO dbo.viewhistorylab ("labName", "labType", "Flag") VALUES
     ('RA Factor', 'Serology', 'YES'), ('Anti-CCP', 'Serology', 'YES'), ('HLA-B27', 'Genetic', 'YES');
 
-INSERT INTO dbo."ViewCommonLab" ("labName", "labType", "Flag") VALUES
+INSERT INTO dbo.viewcommonlab ("labName", "labType", "Flag") VALUES
     ('ANA', 'Serology', 'YES'), ('Uric Acid', 'Blood', 'YES'), ('Creatinine', 'Blood', 'YES');

@@ -3,7 +3,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 
 namespace EVROTRA.JALLEBEX.PRM.Entities
 {
-    [Table("DocDesiInfo", Schema = "dbo")]
+    [Table("docdesiinfo", Schema = "dbo")]
     public class DocDesiInfo
     {
         [Key]

@@ -3,7 +3,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 
 namespace EVROTRA.JALLEBEX.PRM.Entities
 {
-    [Table("DocGenInfo", Schema = "dbo")]
+    [Table("docgeninfo", Schema = "dbo")]
     public class DocGenInfo
     {
         [Key]

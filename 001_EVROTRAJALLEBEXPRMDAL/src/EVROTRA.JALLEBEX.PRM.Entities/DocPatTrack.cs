@@ -3,7 +3,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 
 namespace EVROTRA.JALLEBEX.PRM.Entities
 {
-    [Table("DocPatTrack", Schema = "dbo")]
+    [Table("docpattrack", Schema = "dbo")]
     public class DocPatTrack
     {
         [Key]

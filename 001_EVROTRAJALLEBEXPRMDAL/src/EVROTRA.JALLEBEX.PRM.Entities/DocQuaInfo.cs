@@ -3,7 +3,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 
 namespace EVROTRA.JALLEBEX.PRM.Entities
 {
-    [Table("DocQuaInfo", Schema = "dbo")]
+    [Table("docquainfo", Schema = "dbo")]
     public class DocQuaInfo
     {
         [Key]

@@ -4,7 +4,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 
 namespace EVROTRA.JALLEBEX.PRM.Entities
 {
-    [Table("PatDiseaseInfo", Schema = "dbo")]
+    [Table("patdiseaseinfo", Schema = "dbo")]
     public class PatDiseaseInfo
     {
         [Key]

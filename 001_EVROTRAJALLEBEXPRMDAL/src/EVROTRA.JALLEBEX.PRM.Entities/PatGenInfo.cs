@@ -3,7 +3,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 
 namespace EVROTRA.JALLEBEX.PRM.Entities
 {
-    [Table("PatGenInfo", Schema = "dbo")]
+    [Table("patgeninfo", Schema = "dbo")]
     public class PatGenInfo
     {
         [Key]

@@ -4,7 +4,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 
 namespace EVROTRA.JALLEBEX.PRM.Entities
 {
-    [Table("PatGeneralHistory", Schema = "dbo")]
+    [Table("patgeneralhistory", Schema = "dbo")]
     public class PatGeneralHistory
     {
         [Key]

@@ -4,7 +4,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 
 namespace EVROTRA.JALLEBEX.PRM.Entities
 {
-    [Table("PatLabInfo", Schema = "dbo")]
+    [Table("patlabinfo", Schema = "dbo")]
     public class PatLabInfo
     {
         [Key]

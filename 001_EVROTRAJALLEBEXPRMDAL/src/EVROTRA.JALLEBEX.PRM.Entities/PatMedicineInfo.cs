@@ -4,7 +4,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 
 namespace EVROTRA.JALLEBEX.PRM.Entities
 {
-    [Table("PatMedicineInfo", Schema = "dbo")]
+    [Table("patmedicineinfo", Schema = "dbo")]
     public class PatMedicineInfo
     {
         [Key]

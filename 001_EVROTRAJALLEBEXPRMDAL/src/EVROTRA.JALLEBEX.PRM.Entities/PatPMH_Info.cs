@@ -4,7 +4,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 
 namespace EVROTRA.JALLEBEX.PRM.Entities
 {
-    [Table("PatPMH_Info", Schema = "dbo")]
+    [Table("patpmh_info", Schema = "dbo")]
     public class PatPMH_Info
     {
         [Key]

@@ -4,7 +4,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 
 namespace EVROTRA.JALLEBEX.PRM.Entities
 {
-    [Table("PatRosInfo", Schema = "dbo")]
+    [Table("patrosinfo", Schema = "dbo")]
     public class PatRosInfo
     {
         [Key]

@@ -4,7 +4,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 
 namespace EVROTRA.JALLEBEX.PRM.Entities
 {
-    [Table("PatUniqueHistory", Schema = "dbo")]
+    [Table("patuniquehistory", Schema = "dbo")]
     public class PatUniqueHistory
     {
         [Key]

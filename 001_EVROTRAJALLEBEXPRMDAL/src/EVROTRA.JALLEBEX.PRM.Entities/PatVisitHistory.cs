@@ -4,7 +4,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 
 namespace EVROTRA.JALLEBEX.PRM.Entities
 {
-    [Table("PatVisitHistory", Schema = "dbo")]
+    [Table("patvisithistory", Schema = "dbo")]
     public class PatVisitHistory
     {
         [Key]

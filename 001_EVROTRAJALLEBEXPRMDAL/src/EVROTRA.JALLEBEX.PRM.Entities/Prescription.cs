@@ -4,7 +4,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 
 namespace EVROTRA.JALLEBEX.PRM.Entities
 {
-    [Table("Prescription", Schema = "dbo")]
+    [Table("prescription", Schema = "dbo")]
     public class Prescription
     {
         [Key]

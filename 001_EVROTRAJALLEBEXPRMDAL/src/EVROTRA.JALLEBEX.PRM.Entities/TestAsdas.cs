@@ -4,7 +4,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 
 namespace EVROTRA.JALLEBEX.PRM.Entities
 {
-    [Table("TestAsdas", Schema = "dbo")]
+    [Table("testasdas", Schema = "dbo")]
     public class TestAsdas
     {
         [Key]

@@ -4,7 +4,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 
 namespace EVROTRA.JALLEBEX.PRM.Entities
 {
-    [Table("TestDapsa", Schema = "dbo")]
+    [Table("testdapsa", Schema = "dbo")]
     public class TestDapsa
     {
         [Key]

@@ -4,7 +4,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 
 namespace EVROTRA.JALLEBEX.PRM.Entities
 {
-    [Table("TestSdai", Schema = "dbo")]
+    [Table("testsdai", Schema = "dbo")]
     public class TestSdai
     {
         [Key]

@@ -4,7 +4,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 
 namespace EVROTRA.JALLEBEX.PRM.Entities
 {
-    [Table("TestSle", Schema = "dbo")]
+    [Table("testsle", Schema = "dbo")]
     public class TestSle
     {
         [Key]

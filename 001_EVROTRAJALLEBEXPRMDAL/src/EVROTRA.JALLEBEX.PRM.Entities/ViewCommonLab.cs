@@ -3,7 +3,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 
 namespace EVROTRA.JALLEBEX.PRM.Entities
 {
-    [Table("ViewCommonLab", Schema = "dbo")]
+    [Table("viewcommonlab", Schema = "dbo")]
     public class ViewCommonLab
     {
         [Key]

@@ -3,7 +3,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 
 namespace EVROTRA.JALLEBEX.PRM.Entities
 {
-    [Table("ViewCommonMed", Schema = "dbo")]
+    [Table("viewcommonmed", Schema = "dbo")]
     public class ViewCommonMed
     {
         [Key]

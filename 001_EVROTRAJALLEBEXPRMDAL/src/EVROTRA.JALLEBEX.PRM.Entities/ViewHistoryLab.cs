@@ -3,7 +3,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 
 namespace EVROTRA.JALLEBEX.PRM.Entities
 {
-    [Table("ViewHistoryLab", Schema = "dbo")]
+    [Table("viewhistorylab", Schema = "dbo")]
     public class ViewHistoryLab
     {
         [Key]

@@ -3,7 +3,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 
 namespace EVROTRA.JALLEBEX.PRM.Entities
 {
-    [Table("ViewHistoryMed", Schema = "dbo")]
+    [Table("viewhistorymed", Schema = "dbo")]
     public class ViewHistoryMed
     {
         [Key]

@@ -3,7 +3,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 
 namespace EVROTRA.JALLEBEX.PRM.Entities
 {
-    [Table("ViewPMH", Schema = "dbo")]
+    [Table("viewpmh", Schema = "dbo")]
     public class ViewPMH
     {
         [Key]

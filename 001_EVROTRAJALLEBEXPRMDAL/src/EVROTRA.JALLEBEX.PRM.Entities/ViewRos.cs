@@ -3,7 +3,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 
 namespace EVROTRA.JALLEBEX.PRM.Entities
 {
-    [Table("ViewRos", Schema = "dbo")]
+    [Table("viewros", Schema = "dbo")]
     public class ViewRos
     {
         [Key]

@@ -3,7 +3,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 
 namespace EVROTRA.JALLEBEX.PRM.Entities
 {
-    [Table("ViewVisitLab", Schema = "dbo")]
+    [Table("viewvisitlab", Schema = "dbo")]
     public class ViewVisitLab
     {
         [Key]

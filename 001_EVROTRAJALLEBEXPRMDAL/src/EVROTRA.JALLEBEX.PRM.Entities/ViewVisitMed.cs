@@ -3,7 +3,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 
 namespace EVROTRA.JALLEBEX.PRM.Entities
 {
-    [Table("ViewVisitMed", Schema = "dbo")]
+    [Table("viewvisitmed", Schema = "dbo")]
     public class ViewVisitMed
     {
         [Key]

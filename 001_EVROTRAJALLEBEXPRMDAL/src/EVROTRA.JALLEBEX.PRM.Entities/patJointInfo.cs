@@ -4,7 +4,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 
 namespace EVROTRA.JALLEBEX.PRM.Entities
 {
-    [Table("patJointInfo", Schema = "dbo")]
+    [Table("patjointinfo", Schema = "dbo")]
     public class patJointInfo
     {
         [Key]

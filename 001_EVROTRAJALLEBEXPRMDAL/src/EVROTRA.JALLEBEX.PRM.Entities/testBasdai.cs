@@ -4,7 +4,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 
 namespace EVROTRA.JALLEBEX.PRM.Entities
 {
-    [Table("testBasdai", Schema = "dbo")]
+    [Table("testbasdai", Schema = "dbo")]
     public class testBasdai
     {
         [Key]

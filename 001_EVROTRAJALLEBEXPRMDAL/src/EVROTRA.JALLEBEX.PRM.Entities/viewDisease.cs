@@ -3,7 +3,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 
 namespace EVROTRA.JALLEBEX.PRM.Entities
 {
-    [Table("viewDisease", Schema = "dbo")]
+    [Table("viewdisease", Schema = "dbo")]
     public class viewDisease
     {
         [Key]
