@@ -22,7 +22,7 @@ setup() {
     service postgresql start
     until su postgres -c "pg_isready -q"; do sleep 1; done
     # The database prm, owned by the role prm, made anew from the schema and seed files.
-    su postgres -c "psql -q -c \"DROP DATABASE IF EXISTS prm\" -c \"DROP ROLE IF EXISTS prm\" -c \"CREATE ROLE prm LOGIN PASSWORD 'prm'\" -c \"CREATE DATABASE prm OWNER prm\""
+    su postgres -c "psql -q -c \"DROP DATABASE IF EXISTS prm WITH (FORCE)\" -c \"DROP ROLE IF EXISTS prm\" -c \"CREATE ROLE prm LOGIN PASSWORD 'prm'\" -c \"CREATE DATABASE prm OWNER prm\""
     PGPASSWORD=prm psql -h 127.0.0.1 -U prm -d prm -q -v ON_ERROR_STOP=1 \
         -f 001_EVROTRAJALLEBEXPRMDAL/Database/schema.sql -f 001_EVROTRAJALLEBEXPRMDAL/Database/seed.sql
     dotnet build PRM.sln

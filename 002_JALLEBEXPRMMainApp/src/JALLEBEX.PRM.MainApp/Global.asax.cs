@@ -1,7 +1,9 @@
+using System.Data.Entity;
 using System.Web;
 using System.Web.Http;
 using System.Web.Mvc;
 using System.Web.Routing;
+using EVROTRA.JALLEBEX.PRM.DAL;
 
 namespace EVROTRA.JALLEBEX.PRM.MainApp
 {
@@ -9,6 +11,7 @@ namespace EVROTRA.JALLEBEX.PRM.MainApp
     {
         protected void Application_Start()
         {
+            Database.SetInitializer<MyDBContext>(null);
             GlobalConfiguration.Configure(WebApiConfig.Register);
             RouteConfig.RegisterRoutes(RouteTable.Routes);
         }
