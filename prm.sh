@@ -19,7 +19,13 @@ setup() {
         apt-get update
         DEBIAN_FRONTEND=noninteractive apt-get install -y $missing
     fi
-    service postgresql start
+    if ! su postgres -c "pg_isready -q"; then
+        # Locks left by a server that is gone (the machine was restarted) keep PostgreSQL from starting.
+        if ! pgrep -u postgres -x postgres >/dev/null; then
+            rm -f /var/run/postgresql/.s.PGSQL.5432 /var/run/postgresql/.s.PGSQL.5432.lock /var/lib/postgresql/15/main/postmaster.pid
+        fi
+        service postgresql start
+    fi
     until su postgres -c "pg_isready -q"; do sleep 1; done
     # The database prm, owned by the role prm, made anew from the schema and seed files.
     su postgres -c "psql -q -c \"DROP DATABASE IF EXISTS prm WITH (FORCE)\" -c \"DROP ROLE IF EXISTS prm\" -c \"CREATE ROLE prm LOGIN PASSWORD 'prm'\" -c \"CREATE DATABASE prm OWNER prm\""
