@@ -18,23 +18,12 @@ namespace Npgsql
         {
             switch (kind)
             {
-                case PrimitiveTypeKind.Int16:
-                case PrimitiveTypeKind.Byte:
-                    return "int2";
                 case PrimitiveTypeKind.Int32:
                     return "int4";
-                case PrimitiveTypeKind.Int64:
-                    return "int8";
-                case PrimitiveTypeKind.Single:
-                    return "float4";
                 case PrimitiveTypeKind.Double:
                     return "float8";
-                case PrimitiveTypeKind.Boolean:
-                    return "bool";
                 case PrimitiveTypeKind.DateTime:
                     return "timestamp";
-                case PrimitiveTypeKind.Decimal:
-                    return "numeric";
                 case PrimitiveTypeKind.String:
                     return "text";
                 default:

@@ -23,7 +23,6 @@ namespace Npgsql
             public string GroupBy;
             public string OrderBy;
             public string Limit;
-            public string Offset;
 
             public override string ToString()
             {
@@ -43,10 +42,6 @@ namespace Npgsql
                 if (Limit != null)
                 {
                     sb.Append(" LIMIT ").Append(Limit);
-                }
-                if (Offset != null)
-                {
-                    sb.Append(" OFFSET ").Append(Offset);
                 }
                 return sb.ToString();
             }
@@ -98,12 +93,7 @@ namespace Npgsql
             var update = tree as DbUpdateCommandTree;
             if (update != null)
             {
-                var sets = update.SetClauses.Cast<DbSetClause>().Select(c => Sql(c.Property) + " = " + Sql(c.Value)).ToList();
-                if (sets.Count == 0)
-                {
-                    string key = Q(set.ElementType.KeyMembers[0].Name);
-                    sets.Add(key + " = " + key);
-                }
+                var sets = update.SetClauses.Cast<DbSetClause>().Select(c => Sql(c.Property) + " = " + Sql(c.Value));
                 return "UPDATE " + table + " SET " + string.Join(", ", sets) + " WHERE " + Sql(update.Predicate)
                     + Returning(update.Returning);
             }
@@ -143,7 +133,7 @@ namespace Npgsql
                     return new Sel { From = Table(((DbScanExpression)e).Target) + " AS " + Q(alias), Alias = alias };
                 case DbExpressionKind.Filter:
                     var filter = (DbFilterExpression)e;
-                    s = Input(filter.Input.VariableName, filter.Input.Expression, x => x.OrderBy == null && x.Limit == null && x.Offset == null);
+                    s = Input(filter.Input.VariableName, filter.Input.Expression, x => x.OrderBy == null && x.Limit == null);
                     string predicate = Sql(filter.Predicate);
                     s.Where = s.Where == null ? predicate : "(" + s.Where + ") AND " + predicate;
                     return s;
@@ -154,14 +144,8 @@ namespace Npgsql
                     return s;
                 case DbExpressionKind.Sort:
                     var sort = (DbSortExpression)e;
-                    s = Input(sort.Input.VariableName, sort.Input.Expression, x => x.Limit == null && x.Offset == null);
+                    s = Input(sort.Input.VariableName, sort.Input.Expression, x => x.Limit == null);
                     s.OrderBy = Order(sort.SortOrder);
-                    return s;
-                case DbExpressionKind.Skip:
-                    var skip = (DbSkipExpression)e;
-                    s = Input(skip.Input.VariableName, skip.Input.Expression, x => x.Limit == null && x.Offset == null);
-                    s.OrderBy = Order(skip.SortOrder);
-                    s.Offset = Sql(skip.Count);
                     return s;
                 case DbExpressionKind.Limit:
                     var limit = (DbLimitExpression)e;
@@ -175,12 +159,10 @@ namespace Npgsql
                 case DbExpressionKind.GroupBy:
                     return GroupBy((DbGroupByExpression)e);
                 case DbExpressionKind.InnerJoin:
-                case DbExpressionKind.LeftOuterJoin:
                     var join = (DbJoinExpression)e;
                     string left = JoinItem(join.Left);
                     string right = JoinItem(join.Right);
-                    string kind = e.ExpressionKind == DbExpressionKind.InnerJoin ? " INNER JOIN " : " LEFT OUTER JOIN ";
-                    return new Sel { From = left + kind + right + " ON " + Sql(join.JoinCondition) };
+                    return new Sel { From = left + " INNER JOIN " + right + " ON " + Sql(join.JoinCondition) };
                 default:
                     throw NotSupported(e);
             }
@@ -189,18 +171,10 @@ namespace Npgsql
         // Translates the input of a binding; merges into its SELECT when allowed, else wraps it as a subquery named after the variable.
         private Sel Input(string variable, DbExpression input, Func<Sel, bool> canMerge)
         {
-            Sel s;
-            if (input.ExpressionKind == DbExpressionKind.Scan)
+            Sel s = Rel(input);
+            if (s.Columns != null || !canMerge(s))
             {
-                s = new Sel { From = Table(((DbScanExpression)input).Target) + " AS " + Q(variable), Alias = variable };
-            }
-            else
-            {
-                s = Rel(input);
-                if (s.Columns != null || !canMerge(s))
-                {
-                    s = Wrap(s, variable);
-                }
+                s = Wrap(s, variable);
             }
             Bind(variable, s);
             return s;
@@ -232,7 +206,7 @@ namespace Npgsql
         {
             string variable = binding.VariableName;
             var kind = binding.Expression.ExpressionKind;
-            if (kind == DbExpressionKind.InnerJoin || kind == DbExpressionKind.LeftOuterJoin)
+            if (kind == DbExpressionKind.InnerJoin)
             {
                 Sel inner = Rel(binding.Expression);
                 joinVars.Add(variable);
@@ -248,7 +222,7 @@ namespace Npgsql
 
         private Sel GroupBy(DbGroupByExpression group)
         {
-            Sel s = Input(group.Input.VariableName, group.Input.Expression, x => x.OrderBy == null && x.Limit == null && x.Offset == null);
+            Sel s = Input(group.Input.VariableName, group.Input.Expression, x => x.OrderBy == null && x.Limit == null);
             Bind(group.Input.GroupVariableName, s);
             var names = RowProperties(group.ResultType).Select(p => p.Name).ToList();
             var keys = group.Keys.Select(Sql).ToList();
@@ -269,22 +243,11 @@ namespace Npgsql
         private string Aggregate(DbAggregate aggregate)
         {
             var function = aggregate as DbFunctionAggregate;
-            if (function == null || function.Function.NamespaceName != "Edm")
+            if (function == null || function.Function.FullName != "Edm.Count" || function.Distinct)
             {
                 throw new NotSupportedException("Aggregate " + aggregate.GetType().Name + " is not supported by this provider");
             }
-            string name = function.Function.Name;
-            if (name == "BigCount")
-            {
-                name = "Count";
-            }
-            if (name != "Count" && name != "Sum" && name != "Min" && name != "Max" && name != "Avg")
-            {
-                throw new NotSupportedException("Aggregate Edm." + name + " is not supported by this provider");
-            }
-            string args = string.Join(", ", function.Arguments.Select(Sql));
-            return "CAST(" + name.ToLowerInvariant() + "(" + (function.Distinct ? "DISTINCT " : "") + args + ") AS "
-                + StoreType(function.ResultType) + ")";
+            return "CAST(count(" + string.Join(", ", function.Arguments.Select(Sql)) + ") AS " + StoreType(function.ResultType) + ")";
         }
 
         private string Columns(DbExpression projection)
@@ -352,24 +315,8 @@ namespace Npgsql
                     return "(NOT " + Sql(((DbNotExpression)e).Argument) + ")";
                 case DbExpressionKind.IsNull:
                     return "(" + Sql(((DbIsNullExpression)e).Argument) + " IS NULL)";
-                case DbExpressionKind.Like:
-                    var like = (DbLikeExpression)e;
-                    return "(" + Sql(like.Argument) + " LIKE " + Sql(like.Pattern)
-                        + (like.Escape.ExpressionKind == DbExpressionKind.Null ? "" : " ESCAPE " + Sql(like.Escape)) + ")";
-                case DbExpressionKind.Case:
-                    var c = (DbCaseExpression)e;
-                    var sb = new StringBuilder("CASE");
-                    for (int i = 0; i < c.When.Count; i++)
-                    {
-                        sb.Append(" WHEN ").Append(Sql(c.When[i])).Append(" THEN ").Append(Sql(c.Then[i]));
-                    }
-                    return sb.Append(" ELSE ").Append(Sql(c.Else)).Append(" END").ToString();
-                case DbExpressionKind.Cast:
-                    return "CAST(" + Sql(((DbCastExpression)e).Argument) + " AS " + StoreType(e.ResultType) + ")";
                 case DbExpressionKind.Function:
                     return Function((DbFunctionExpression)e);
-                case DbExpressionKind.Element:
-                    return "(" + Rel(((DbElementExpression)e).Argument) + ")";
                 default:
                     throw NotSupported(e);
             }
@@ -425,10 +372,6 @@ namespace Npgsql
             {
                 return "'" + ((string)v).Replace("'", "''") + "'";
             }
-            if (v is bool)
-            {
-                return (bool)v ? "TRUE" : "FALSE";
-            }
             if (v is DateTime)
             {
                 return "TIMESTAMP '" + ((DateTime)v).ToString("yyyy-MM-dd HH:mm:ss.ffffff", CultureInfo.InvariantCulture) + "'";
@@ -437,40 +380,21 @@ namespace Npgsql
             {
                 return "CAST('" + ((double)v).ToString("R", CultureInfo.InvariantCulture) + "' AS float8)";
             }
-            if (v is int || v is short || v is long || v is byte || v is decimal)
+            if (v is int)
             {
-                return Convert.ToString(v, CultureInfo.InvariantCulture);
+                return ((int)v).ToString(CultureInfo.InvariantCulture);
             }
             throw new NotSupportedException("Constant of type " + v.GetType().Name + " is not supported by this provider");
         }
 
+        // string.Contains reaches the provider as IndexOf(pattern, value) > 0.
         private string Function(DbFunctionExpression e)
         {
-            var a = e.Arguments.Select(Sql).ToList();
-            string name = e.Function.NamespaceName == "Edm" ? e.Function.Name : e.Function.FullName;
-            switch (name)
+            if (e.Function.FullName != "Edm.IndexOf")
             {
-                case "Concat":
-                    return "(" + a[0] + " || " + a[1] + ")";
-                case "Contains":
-                    return "(strpos(" + a[0] + ", " + a[1] + ") > 0)";
-                case "StartsWith":
-                    return "(strpos(" + a[0] + ", " + a[1] + ") = 1)";
-                case "EndsWith":
-                    return "(right(" + a[0] + ", length(" + a[1] + ")) = " + a[1] + ")";
-                case "IndexOf":
-                    return "strpos(" + a[1] + ", " + a[0] + ")";
-                case "ToLower":
-                    return "lower(" + a[0] + ")";
-                case "ToUpper":
-                    return "upper(" + a[0] + ")";
-                case "Trim":
-                    return "btrim(" + a[0] + ")";
-                case "Length":
-                    return "char_length(" + a[0] + ")";
-                default:
-                    throw new NotSupportedException("Function " + e.Function.FullName + " is not supported by this provider");
+                throw new NotSupportedException("Function " + e.Function.FullName + " is not supported by this provider");
             }
+            return "strpos(" + Sql(e.Arguments[1]) + ", " + Sql(e.Arguments[0]) + ")";
         }
 
         // ---- types ----
@@ -494,23 +418,12 @@ namespace Npgsql
         {
             switch (Kind(type))
             {
-                case PrimitiveTypeKind.Int16:
-                case PrimitiveTypeKind.Byte:
-                    return NpgsqlDbType.Smallint;
                 case PrimitiveTypeKind.Int32:
                     return NpgsqlDbType.Integer;
-                case PrimitiveTypeKind.Int64:
-                    return NpgsqlDbType.Bigint;
-                case PrimitiveTypeKind.Single:
-                    return NpgsqlDbType.Real;
                 case PrimitiveTypeKind.Double:
                     return NpgsqlDbType.Double;
-                case PrimitiveTypeKind.Boolean:
-                    return NpgsqlDbType.Boolean;
                 case PrimitiveTypeKind.DateTime:
                     return NpgsqlDbType.Timestamp;
-                case PrimitiveTypeKind.Decimal:
-                    return NpgsqlDbType.Numeric;
                 case PrimitiveTypeKind.String:
                     return NpgsqlDbType.Text;
                 default:
