@@ -1,5 +1,6 @@
 -- The PRM database's seed data: the first admin account and the lookup lists that the forms offer.
-INSERT INTO dbo.docgeninfo ("username", "password", "firstName", "lastName", "category") VALUES ('admin', 'admin123', 'Clinic', 'Admin', 'Admin');
+-- The admin's password is admin123, stored as PRMDataService.hashPassword stores a password: "salt:hash", PBKDF2 (HMAC-SHA256, 10000 rounds) in base64.
+INSERT INTO dbo.docgeninfo ("username", "password", "firstName", "lastName", "category") VALUES ('admin', '2289L+pw1cPF3D4iqbckFg==:de/FYw4H09aEFpag5bOoO6bEbRgpKSjUOjyoSu/Fmew=', 'Clinic', 'Admin', 'Admin');
 
 INSERT INTO dbo.viewdisease ("diseaseName") VALUES
     ('Rheumatoid Arthritis'), ('Ankylosing Spondylitis'), ('Psoriatic Arthritis'), ('Systemic Lupus Erythematosus'), ('Gout'), ('Osteoarthritis');

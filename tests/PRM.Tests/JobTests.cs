@@ -29,6 +29,18 @@ namespace PRM.Tests
         private static readonly DateTime FollowUp = new DateTime(2026, 3, 5);
         private readonly PRMDataService service = new PRMDataService();
 
+        static JobTests()
+        {
+            // The database's provider is loaded from the test folder's config before any HttpContext is set: Mono does not find it once one is.
+            new PRMDataService().getAlldisease();
+        }
+
+        public JobTests()
+        {
+            // Each test is one user's session: what the pages show of a patient is kept there.
+            NewSession();
+        }
+
         private static JObject J(object answer)
         {
             return JObject.FromObject(answer);
@@ -104,7 +116,6 @@ namespace PRM.Tests
         [Fact]
         public void An_api_call_without_a_login_is_refused()
         {
-            HttpContext.Current = null;
             var config = new HttpConfiguration();
             config.Routes.MapHttpRoute("api", "api/{controller}/{action}/{id}", new { id = RouteParameter.Optional });
             using (var client = new HttpClient(new HttpServer(config)))
@@ -165,6 +176,11 @@ namespace PRM.Tests
             tests.testBasdai(new DummyBasdai { t1 = 5, t2 = 4, t3 = 3, t4 = 2, t5 = 6, t6 = 4 });
 
             Assert.True((bool)J(new HistoryDataController().DetailPatientHistory(p.patientId, "2026-01-10", p.firstName, p.lastName))["success"]);
+            var mine = HttpContext.Current;
+            NewSession();
+            var other = SavedPatient();
+            new HistoryDataController().DetailPatientHistory(other.patientId, "2026-01-10", other.firstName, other.lastName);
+            HttpContext.Current = mine;
             var his = HistoryDataRepository.his;
             Assert.Equal(p.firstName, his.temp.firstName);
             Assert.Equal("70", his.temp.weight);
@@ -181,6 +197,15 @@ namespace PRM.Tests
             Assert.Equal(4 + 1, his.testSle.resValue);
             Assert.Equal(3.8, his.testBasdai.resValue);
             Assert.Equal("Not Performed", his.testSdai.resIndicator);
+
+            tests.asdasTest(6, 5, 3, 4, 8);
+            using (var db = new MyDBContext())
+            {
+                db.patJointInfo.RemoveRange(db.patJointInfo.Where(j => j.patientId == p.patientId));
+                db.SaveChanges();
+            }
+            new HistoryDataController().DetailPatientHistory(p.patientId, "2026-01-10", p.firstName, p.lastName);
+            Assert.Equal("Not Performed", HistoryDataRepository.his.testAsdas.resIndicator);
         }
 
         [Fact]
@@ -224,6 +249,14 @@ namespace PRM.Tests
             Assert.Equal("no pain", service.getUniqueVisitHistory(p.patientId, FollowUp).cc);
             Assert.Equal("Osteoarthritis", service.getDetailsDiseaseData(p.patientId, FollowUp).Single().pmh);
             Assert.Equal("35", service.getDetailsLabData(p.patientId, FollowUp).Single().labData);
+
+            visit.DiseaseList = null;
+            visit.MedName = visit.MedType = visit.MedVal = L();
+            visit.LabName = visit.LabVal = visit.labResult = L();
+            Assert.True((bool)J(new HistoryDataController().UpdateVisit(visit))["success"]);
+            Assert.Single(service.getDetailsDiseaseData(p.patientId, FollowUp));
+            Assert.Empty(service.getDetailsMedsData(p.patientId, FollowUp));
+            Assert.Empty(service.getDetailsLabData(p.patientId, FollowUp));
         }
 
         [Fact]
@@ -247,10 +280,17 @@ namespace PRM.Tests
             string user = "doc" + NewId();
             service.saveDocGenInfo(new DocGenInfo { username = user, password = "pw", firstName = "Sara", lastName = "Ali", category = "Doctor" });
             var api = new HistoryDataController();
-            Assert.Equal("Sara", (string)J(api.getDocProfileRecord(new editProfileObj { userName = user }))["profile"]["profileData"]["firstName"]);
+            var record = J(api.getDocProfileRecord(new editProfileObj { userName = user }))["profile"]["profileData"];
+            Assert.Equal("Sara", (string)record["firstName"]);
+            Assert.Null((string)record["pass"]);
             Assert.Equal(1, (int)J(api.updateProfile(new editProfileObj { userName = user, lastName = "Aziz", pass = "new" }))["result"]["data"]);
             Assert.True(service.validateUser(user, "new"));
-            Assert.Equal("SaraAziz", service.getUserFullName(user));
+            Assert.False(service.validateUser(user, "pw"));
+            using (var db = new MyDBContext())
+            {
+                Assert.NotEqual("new", db.docGenInfo.Find(user).password);
+            }
+            Assert.Equal("Sara Aziz", service.getUserFullName(user));
 
             api.addDesig(new desigObj { userName = user, desig = "Consultant" });
             api.addQua(new quaObj { userName = user, qua = "MBBS" });
@@ -344,13 +384,14 @@ namespace PRM.Tests
             Assert.Equal(2, service.getPGA(p.patientId, FirstVisit).ega);
             Assert.Equal(6 + 4 + 3 + 10 + 2, (double)J(tests.sdaiTest(6, 4, 3, 10, 2))["data"]["resValue"]);
             Assert.Equal(10, service.getSdaiTestDetails(p.patientId, FirstVisit).crp);
+            Assert.Equal("Not Performed", (string)J(tests.das28Test(6, 4, 3, 0))["data"]["resIndicator"]);
             Assert.Equal("Moderate", (string)J(tests.das28Test(6, 4, 3, 20))["data"]["resIndicator"]);
             Assert.Equal(20, service.getPGA(p.patientId, FirstVisit).ega);
             Assert.Equal(5 + 4 + 3 + 8 + 6, (double)J(tests.dapsaTest(5, 4, 3, 8, 6))["data"]["resValue"]);
             Assert.Equal(6, service.getDapsaTestDetails(p.patientId, FirstVisit).pp);
             Assert.Equal(2.98, (double)J(tests.asdasTest(6, 5, 3, 4, 8))["data"]["resValue"]);
             Assert.Equal(5, service.getAsdasTestDetails(p.patientId, FirstVisit).spinalPain);
-            Assert.Equal(12, (double)J(tests.testSle(new DummySle { u1 = "YES", items = L("Seizure") }))["data"]["resValue"]);
+            Assert.Equal(12, (double)J(tests.testSle(new DummySle { u1 = "YES", items = L("Seizure", "patientId", "Nothing") }))["data"]["resValue"]);
             Assert.Equal("YES", service.getSleTestDetails(p.patientId, FirstVisit).Seizure);
             Assert.Equal("Active", (string)J(tests.testBasdai(new DummyBasdai { t1 = 6, t2 = 4, t3 = 3, t4 = 2, t5 = 6, t6 = 4 }))["data"]["resIndicator"]);
             Assert.Equal(6, service.getBasdaiTestDetails(p.patientId, FirstVisit).fatigue);

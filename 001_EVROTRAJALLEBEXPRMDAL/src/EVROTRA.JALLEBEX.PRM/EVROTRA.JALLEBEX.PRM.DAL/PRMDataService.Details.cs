@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Security.Cryptography;
 
 namespace EVROTRA.JALLEBEX.PRM.DAL
 {
@@ -139,6 +140,37 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
                 }
                 return rows.OrderBy(p => p.patientId).ThenBy(p => p.visitDate).ToList();
             }
+        }
+
+        #endregion
+
+        #region Passwords
+
+        /// <summary>
+        /// A password as it is stored: its random salt and its PBKDF2 (HMAC-SHA256) hash, "salt:hash" in base64.
+        /// </summary>
+        public static string hashPassword(string password)
+        {
+            byte[] salt = new byte[16];
+            using (RandomNumberGenerator random = RandomNumberGenerator.Create())
+            {
+                random.GetBytes(salt);
+            }
+            return hashPassword(password, salt);
+        }
+
+        private static string hashPassword(string password, byte[] salt)
+        {
+            using (Rfc2898DeriveBytes pbkdf2 = new Rfc2898DeriveBytes(password, salt, 10000, HashAlgorithmName.SHA256))
+            {
+                return Convert.ToBase64String(salt) + ":" + Convert.ToBase64String(pbkdf2.GetBytes(32));
+            }
+        }
+
+        private static bool checkPassword(string password, string stored)
+        {
+            string[] parts = stored.Split(':');
+            return password != null && parts.Length == 2 && hashPassword(password, Convert.FromBase64String(parts[0])).Equals(stored);
         }
 
         #endregion

@@ -107,7 +107,7 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
             using (MyDBContext db = new MyDBContext())
             {
                DocGenInfo doc= db.docGenInfo.Find(username);
-               if (doc != null && doc.password.Equals(password))
+               if (doc != null && checkPassword(password, doc.password))
                {
                    return true;
                }
@@ -123,7 +123,7 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
             using (MyDBContext db = new MyDBContext())
             {
                 DocGenInfo doc = db.docGenInfo.Find(username);
-                return doc.firstName + doc.lastName;
+                return doc.firstName + " " + doc.lastName;
             }
         }
 
@@ -860,6 +860,7 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
                     catch (Exception ex)
                     {
                         Console.WriteLine(ex.Message);
+                        throw;
                     }
                 }
                 flag = false;
@@ -938,6 +939,7 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
                     {
 
                         Console.WriteLine(ex.Message);
+                        throw;
                     }
                 }
                 flag = false;
@@ -1012,6 +1014,7 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
                     {
 
                         Console.WriteLine(ex.Message);
+                        throw;
                     }
                 }
                 flag = false;
@@ -1110,6 +1113,7 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
                     {
 
                         Console.WriteLine(ex.Message);
+                        throw;
                     }
                 }
                 flag = false;
@@ -1184,6 +1188,7 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
                     {
 
                         Console.WriteLine(ex.Message);
+                        throw;
                     }
                 }
                 flag = false;
@@ -1277,7 +1282,7 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
                 using (MyDBContext db = new MyDBContext())
                 {
                     DateTime test = db.patGeneralHistory.Where(p => p.patientId.Equals(id)).OrderByDescending(p => p.visitDate).Select(p => p.visitDate).FirstOrDefault();
-                   return test.ToString("yyyy-MM-dd");
+                   return test == DateTime.MinValue ? null : test.ToString("yyyy-MM-dd");
 
                    
                 }
@@ -1331,7 +1336,7 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
             {
                 using (MyDBContext db = new MyDBContext())
                 {
-                   
+                    docInfo.password = hashPassword(docInfo.password);
                     db.docGenInfo.Add(docInfo);
                     return db.SaveChanges();
                 }
@@ -2169,7 +2174,6 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
                 editProfileObj obj = new editProfileObj();
                 obj.firstName = doc.firstName;
                 obj.lastName = doc.lastName;
-                obj.pass = doc.password;
                 obj.cat = doc.category;
                 foreach (DocDesiInfo item in desi)
                 {
@@ -2209,7 +2213,7 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
                     }
                     if (obj.pass != null)
                     {
-                        doc.password = obj.pass;
+                        doc.password = hashPassword(obj.pass);
                     }
                     if (obj.cat != null)
                     {

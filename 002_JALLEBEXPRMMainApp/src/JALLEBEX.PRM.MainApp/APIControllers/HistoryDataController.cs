@@ -14,9 +14,9 @@ namespace EVROTRA.JALLEBEX.PRM.MainApp.APIControllers
     {
         #region Properties
         private readonly HistoryDataRepository _HistoryRepository;
-        public static VisitPageData visitData;
-        public static AddPatientInfo patInfo;
-        public static SearchObj searchObj;
+        public static VisitPageData visitData { get { return SessionManager.Get<VisitPageData>("visitData"); } set { SessionManager.Set("visitData", value); } }
+        public static AddPatientInfo patInfo { get { return SessionManager.Get<AddPatientInfo>("patInfo"); } set { SessionManager.Set("patInfo", value); } }
+        public static SearchObj searchObj { get { return SessionManager.Get<SearchObj>("searchObj"); } set { SessionManager.Set("searchObj", value); } }
         public static bool update;
         #endregion
 

@@ -33,6 +33,22 @@ namespace EVROTRA.JALLEBEX.PRM.UI.Common
             }
         }
 
+        /// <summary>
+        /// Gets what the session keeps for its own user under the key; an empty one while it keeps none.
+        /// </summary>
+        public static T Get<T>(string key) where T : class, new()
+        {
+            return HttpContext.Current.Session[key] as T ?? new T();
+        }
+
+        /// <summary>
+        /// Keeps the value in the session, for its own user alone.
+        /// </summary>
+        public static void Set(string key, object value)
+        {
+            HttpContext.Current.Session[key] = value;
+        }
+
         public static void SignOut()
         {
             HttpContext.Current.Session.Remove(CURRENT_USER);

@@ -67,7 +67,10 @@ namespace EVROTRA.JALLEBEX.PRM.MainApp.Models
             TestSle test = new TestSle { patientId = x.pId, visitDate = x.visitDate, Urinary = sle.u1, HemetUria = sle.u2, ProteinUria = sle.u3, PYUrea = sle.u4 };
             foreach (string item in sle.items ?? new List<string>())
             {
-                typeof(TestSle).GetProperty(item).SetValue(test, "YES");
+                if (sleWeight(item) > 0)
+                {
+                    typeof(TestSle).GetProperty(item).SetValue(test, "YES");
+                }
             }
             return answer(DataService.saveSleTest(test), calculateSleTest(x, sle));
         }
@@ -105,6 +108,10 @@ namespace EVROTRA.JALLEBEX.PRM.MainApp.Models
         public TestExtraEntities calculateDas28Test(patJointInfo j)
         {
             double value = 0.56 * Math.Sqrt(j.tjc) + 0.28 * Math.Sqrt(j.sjc) + 0.70 * Math.Log(j.ega) + 0.014 * j.uac;
+            if (Double.IsInfinity(value))
+            {
+                return score(0.0, "Not Performed");
+            }
             return score(value, value < 2.6 ? "Remission" : value <= 3.2 ? "Low" : value <= 5.1 ? "Moderate" : "High");
         }
 

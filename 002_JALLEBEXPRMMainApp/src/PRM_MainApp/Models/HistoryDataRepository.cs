@@ -7,6 +7,7 @@ using System.Web;
 using EVROTRA.JALLEBEX.PRM.DAL;
 using EVROTRA.JALLEBEX.PRM.Entities;
 using EVROTRA.JALLEBEX.PRM.Entities.customEntities;
+using EVROTRA.JALLEBEX.PRM.UI.Common;
 
 using System.Web;
 using System.Web.Mvc;
@@ -17,9 +18,9 @@ namespace EVROTRA.JALLEBEX.PRM.MainApp.Models
     public class HistoryDataRepository
     {
         private PRMDataService _dataService;
-        public static PatAllHistory his;
-        public static PatAllHistory his2; 
-        public static editProfileObj copyObj;
+        public static PatAllHistory his { get { return SessionManager.Get<PatAllHistory>("his"); } set { SessionManager.Set("his", value); } }
+        public static PatAllHistory his2 { get { return SessionManager.Get<PatAllHistory>("his2"); } set { SessionManager.Set("his2", value); } }
+        public static editProfileObj copyObj { get { return SessionManager.Get<editProfileObj>("copyObj"); } set { SessionManager.Set("copyObj", value); } }
 
         public HistoryDataRepository()
         {
@@ -89,21 +90,22 @@ namespace EVROTRA.JALLEBEX.PRM.MainApp.Models
                 var result1 = savePatGeneralHistory(obj);
                 var visitHis = new AddPatientInfo { cc = obj.ProblemList, patientId = obj.PatientId, visitDate = obj.date };
                 var reslut2 = DataService.SavePatUnqHis(visitHis);
+                var result3 = 0;
                 if (obj.LabName != null)
                 {
-                    saveLabInfo(obj);
+                    result3 = Math.Min(result3, saveLabInfo(obj));
                 }
                 if (obj.MedName != null)
                 {
-                    saveMedicineInfo(obj);
+                    result3 = Math.Min(result3, saveMedicineInfo(obj));
                 }
                 if (obj.DiseaseList != null)
                 {
-                    saveDiseaseInfo(obj);
+                    result3 = Math.Min(result3, saveDiseaseInfo(obj));
                 }
                 
-                saveJointInfo(obj);
-                if (result1 >= 1 && reslut2 >= 1)
+                result3 = Math.Min(result3, saveJointInfo(obj));
+                if (result1 >= 1 && reslut2 >= 1 && result3 >= 0)
                 {
                     return new { data = new { data = 1 }, success = true, message = "" };
                 }
@@ -160,9 +162,9 @@ namespace EVROTRA.JALLEBEX.PRM.MainApp.Models
         
         public object UpdatePatientHistory(SearchObj obj)
         {
-            var result = DataService.checkVisitDateForUpdate(obj.id, obj.vDate);
             try
             {
+                var result = DataService.checkVisitDateForUpdate(obj.id, obj.vDate);
                 return new { data = result, success = true, message = "" };
             }
             catch (Exception)
@@ -394,7 +396,7 @@ namespace EVROTRA.JALLEBEX.PRM.MainApp.Models
             {
                 his.testBasdai = tdr.calculateBasdaiTest(b);
             }
-            if (a != null && tj != null && s != null)
+            if (a != null && j != null && s != null)
             {
                 his.testAsdas = tdr.calculateAsdas(a.spinalPain, a.stiff, tj.uac, a.pheripheralArthritis, s.crp);
             }
@@ -531,11 +533,11 @@ namespace EVROTRA.JALLEBEX.PRM.MainApp.Models
             {
                 var result2i = UpdatePatGeneralHistory(api);
                 var result2 = DataService.UpdatePatUnqHis(api);
-                if (api.DiseaseList.Count > 0)
+                if (api.DiseaseList != null)
                     UpdateDiseaseInfo(api);
-                if (api.MedName.Count > 0)
+                if (api.MedName != null)
                     UpdateMedicineInfo(api);
-                if (api.LabName.Count > 0)
+                if (api.LabName != null)
                     UpdateLabInfo(api);
                 UpdateJointInfo(api);
                 if (result2 == 1 && result2i == 1)

@@ -130,6 +130,11 @@ namespace arthritisCare.Controllers
 
             MyDBContext db = new MyDBContext();
             ViewRos ros = db.viewRos.Find(id);
+            db.Dispose();
+            if (ros == null)
+            {
+                return HttpNotFound();
+            }
             ViewBag.Name = ros.rosName;
             ViewBag.Id = ros.id;
             return View();
@@ -141,6 +146,11 @@ namespace arthritisCare.Controllers
 
             MyDBContext db = new MyDBContext();
             ViewPMH pmh = db.viewPMH.Find(id);
+            db.Dispose();
+            if (pmh == null)
+            {
+                return HttpNotFound();
+            }
             ViewBag.Name = pmh.pmhName;
             ViewBag.Id = pmh.id;
             return View();
@@ -152,6 +162,11 @@ namespace arthritisCare.Controllers
 
             MyDBContext db = new MyDBContext();
             ViewVisitMed med = db.viewVisitMed.Find(id);
+            db.Dispose();
+            if (med == null)
+            {
+                return HttpNotFound();
+            }
             ViewBag.Name = med.medName;
             ViewBag.Id = med.id;
             return View();
@@ -163,6 +178,11 @@ namespace arthritisCare.Controllers
 
             MyDBContext db = new MyDBContext();
             ViewHistoryMed med = db.viewHistoryMed.Find(id);
+            db.Dispose();
+            if (med == null)
+            {
+                return HttpNotFound();
+            }
             ViewBag.Name = med.medName;
             ViewBag.Id = med.id;
             return View();
@@ -174,6 +194,11 @@ namespace arthritisCare.Controllers
 
             MyDBContext db = new MyDBContext();
             ViewCommonMed med = db.viewCommonMed.Find(id);
+            db.Dispose();
+            if (med == null)
+            {
+                return HttpNotFound();
+            }
             ViewBag.Name = med.medName;
             ViewBag.Id = med.id;
             return View();
@@ -186,6 +211,11 @@ namespace arthritisCare.Controllers
 
             MyDBContext db = new MyDBContext();
             ViewVisitLab lab = db.viewVisitLab.Find(id);
+            db.Dispose();
+            if (lab == null)
+            {
+                return HttpNotFound();
+            }
             ViewBag.Name = lab.labName;
             ViewBag.Type = lab.labType;
             ViewBag.Id = lab.id;
@@ -198,6 +228,11 @@ namespace arthritisCare.Controllers
 
             MyDBContext db = new MyDBContext();
             ViewHistoryLab lab = db.viewHistoryLab.Find(id);
+            db.Dispose();
+            if (lab == null)
+            {
+                return HttpNotFound();
+            }
             ViewBag.Name = lab.labName;
             ViewBag.Type = lab.labType;
             ViewBag.Id = lab.id;
@@ -210,6 +245,11 @@ namespace arthritisCare.Controllers
 
             MyDBContext db = new MyDBContext();
             ViewCommonLab lab = db.viewCommonLab.Find(id);
+            db.Dispose();
+            if (lab == null)
+            {
+                return HttpNotFound();
+            }
             ViewBag.Name = lab.labName;
             ViewBag.Type = lab.labType;
             ViewBag.Id = lab.id;

@@ -82,7 +82,7 @@ namespace EVROTRA.JALLEBEX.PRM.MainApp.Models
             }
             catch (Exception)
             {
-                return new { successful = false, message = "Some Error has occurred" };
+                return new { Successful = false, Message = "Some Error has occurred" };
             }
            
             
