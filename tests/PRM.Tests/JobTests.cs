@@ -62,7 +62,7 @@ namespace PRM.Tests
             {
                 patientId = NewId(), firstName = "Ayesha" + NewId(), lastName = "Khan", gender = gender, phoneNumber = "0300" + NewId(), city = city,
                 visitDate = FirstVisit, age = 40, cc = "knee pain", ph = "none", fh = "RA in mother",
-                systolicBp = 120, diastolicBp = 80, weight = "70kg", treatmentPlan = "MTX", systemic = "normal", general = "well",
+                systolicBp = 120, diastolicBp = 80, weight = "70.5kg", treatmentPlan = "MTX", systemic = "normal", general = "well",
                 Ros = L("Fever", "Skin Rash"), pmh = L("Diabetes"), DiseaseList = L("Rheumatoid Arthritis"),
                 MedName = L("NSAIDs"), MedType = L("tablet"), MedVal = L("400mg"),
                 LabName = L("RA Factor"), LabVal = L("45"), LabResult = L("positive"),
@@ -183,7 +183,7 @@ namespace PRM.Tests
             HttpContext.Current = mine;
             var his = HistoryDataRepository.his;
             Assert.Equal(p.firstName, his.temp.firstName);
-            Assert.Equal("70", his.temp.weight);
+            Assert.Equal("70.5", his.temp.weight);
             Assert.Equal("kg", his.temp.weightUnit);
             Assert.Equal("RA in mother", his.temp.fh);
             Assert.Equal("2026-01-10", his.temp.lastfu);

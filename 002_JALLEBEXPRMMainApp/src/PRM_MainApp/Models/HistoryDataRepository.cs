@@ -314,7 +314,7 @@ namespace EVROTRA.JALLEBEX.PRM.MainApp.Models
                 var fDate = DateTime.ParseExact(date.TrimStart(), "yyyy-MM-dd", CultureInfo.InvariantCulture);
                 his.temp = DataService.getDetailHistory(id, fDate); 
                 his.temp.weightUnit = new string(his.temp.weight.Where(char.IsLetter).ToArray());
-                his.temp.weight = new string(his.temp.weight.Where(char.IsDigit).ToArray());
+                his.temp.weight = new string(his.temp.weight.Where(c => char.IsDigit(c) || c == '.').ToArray());
                 var uetemp = DataService.getUniqueVisitHistory(id, fDate);
                 his.temp.ph = uetemp.ph;
                 his.temp.fh = uetemp.fh;
