@@ -96,7 +96,6 @@ namespace PRM.Tests
         [Fact]
         public void Login_keeps_the_user_in_the_session_and_refuses_a_wrong_password()
         {
-            NewSession();
             var api = new UserInfoDataController();
             var refused = J(api.ValidateUser(new UserInfoDataController.Login { UserName = "admin", Password = "wrong" }));
             Assert.False((bool)refused["success"]);
@@ -110,7 +109,6 @@ namespace PRM.Tests
 
             api.signOut();
             Assert.Null(SessionManager.CurrentUser.Login);
-            HttpContext.Current = null;
         }
 
         [Fact]
