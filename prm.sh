@@ -6,7 +6,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 top=$(pwd)
-web="$top/002_JALLEBEXPRMMainApp"
+web="$top/EVROTRA.JALLEBEX.PRM.MainApp"
 run="$top/run"
 
 setup() {
@@ -30,7 +30,7 @@ setup() {
     # The database prm, owned by the role prm, made anew from the schema and seed files.
     su postgres -c "psql -q -c \"DROP DATABASE IF EXISTS prm WITH (FORCE)\" -c \"DROP ROLE IF EXISTS prm\" -c \"CREATE ROLE prm LOGIN PASSWORD 'prm'\" -c \"CREATE DATABASE prm OWNER prm\""
     PGPASSWORD=prm psql -h 127.0.0.1 -U prm -d prm -q -v ON_ERROR_STOP=1 \
-        -f 001_EVROTRAJALLEBEXPRMDAL/Database/schema.sql -f 001_EVROTRAJALLEBEXPRMDAL/Database/seed.sql
+        -f EVROTRA.JALLEBEX.PRM.DAL/Database/schema.sql -f EVROTRA.JALLEBEX.PRM.DAL/Database/seed.sql
     dotnet build PRM.sln
 }
 
