@@ -446,8 +446,7 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
             {
                 using (MyDBContext db = new MyDBContext())
                 {
-                    TestAsdas test = new TestAsdas();
-                    test = db.testAsdas.Where(p => p.patientId.Equals(t.patientId) && p.visitDate.Equals(t.visitDate)).FirstOrDefault();
+                    TestAsdas test = db.testAsdas.Where(p => p.patientId.Equals(t.patientId) && p.visitDate.Equals(t.visitDate)).FirstOrDefault();
                     if (test == null)
                     {
                         db.testAsdas.Add(t);
@@ -480,8 +479,7 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
             {
                 using (MyDBContext db = new MyDBContext())
                 {
-                    TestSdai test = new TestSdai();
-                    test = db.testSdai.Where(p => p.patientId.Equals(t.patientId) && p.visitDate.Equals(t.visitDate)).FirstOrDefault();
+                    TestSdai test = db.testSdai.Where(p => p.patientId.Equals(t.patientId) && p.visitDate.Equals(t.visitDate)).FirstOrDefault();
                     if (test == null)
                     {
                         db.testSdai.Add(t);
@@ -512,8 +510,7 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
             {
                 using (MyDBContext db = new MyDBContext())
                 {
-                    TestDapsa test = new TestDapsa();
-                    test = db.testDapsa.Where(p => p.patientId.Equals(t.patientId) && p.visitDate.Equals(t.visitDate)).FirstOrDefault();
+                    TestDapsa test = db.testDapsa.Where(p => p.patientId.Equals(t.patientId) && p.visitDate.Equals(t.visitDate)).FirstOrDefault();
                     if (test == null)
                     {
                         db.testDapsa.Add(t);
@@ -832,8 +829,7 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
 
             String id = info.FirstOrDefault().patientId;
             DateTime date = info.FirstOrDefault().visitDate;
-            List<PatLab> lab_list = new List<PatLab>();
-            lab_list = getDetailsLabData(id, date);
+            List<PatLab> lab_list = getDetailsLabData(id, date);
             bool flag = false;
             foreach (PatLab item in lab_list)
             {
@@ -910,8 +906,7 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
 
             String id = info.FirstOrDefault().patientId;
             DateTime date = info.FirstOrDefault().visitDate;
-            List<patMed> med_list = new List<patMed>();
-            med_list = getDetailsMedsData(id, date);
+            List<patMed> med_list = getDetailsMedsData(id, date);
             bool flag = false;
             foreach (patMed item in med_list)
             {
@@ -986,8 +981,7 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
 
             String id = info.FirstOrDefault().patientId;
             DateTime date = info.FirstOrDefault().visitDate;
-            List<patRosPmhDisease> dis_list = new List<patRosPmhDisease>();
-            dis_list = getDetailsDiseaseData(id, date);
+            List<patRosPmhDisease> dis_list = getDetailsDiseaseData(id, date);
             bool flag = false;
             foreach (patRosPmhDisease item in dis_list)
             {
@@ -1085,8 +1079,7 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
         {
             String id = info.FirstOrDefault().patientId;
             DateTime date = info.FirstOrDefault().visitDate;
-            List<patRosPmhDisease> ros_list = new List<patRosPmhDisease>();
-            ros_list = getDetailsRosData(id, date);
+            List<patRosPmhDisease> ros_list = getDetailsRosData(id, date);
             bool flag = false;
             foreach (patRosPmhDisease item in ros_list)
             {
@@ -1160,8 +1153,7 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
 
             String id = info.FirstOrDefault().patientId;
             DateTime date = info.FirstOrDefault().visitDate;
-            List<patRosPmhDisease> pmh = new List<patRosPmhDisease>();
-            pmh = getDetailsPMHData(id, date);
+            List<patRosPmhDisease> pmh = getDetailsPMHData(id, date);
             bool flag = false;
             foreach (patRosPmhDisease item in pmh)
             {
@@ -1204,8 +1196,7 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
             {
                 using (MyDBContext db = new MyDBContext())
                 {
-                    PatGenInfo patGen = new PatGenInfo();
-                    patGen = db.patGenInfo.Where(p => p.patientId.Equals(ppgi.patientId)).First();
+                    PatGenInfo patGen = db.patGenInfo.Where(p => p.patientId.Equals(ppgi.patientId)).First();
                     patGen.firstName = ppgi.firstName;
                     patGen.lastName = ppgi.lastName;
                     patGen.gender = ppgi.gender;
@@ -1231,8 +1222,7 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
             {
                 using (MyDBContext db = new MyDBContext())
                 {
-                    PatUniqueHistory unqhis = new PatUniqueHistory();
-                    unqhis = db.patUniqueHistory.Where(p => p.patientId.Equals(ppuh.patientId) && p.visitDate.Equals(ppuh.visitDate)).First();
+                    PatUniqueHistory unqhis = db.patUniqueHistory.Where(p => p.patientId.Equals(ppuh.patientId) && p.visitDate.Equals(ppuh.visitDate)).First();
                     unqhis.cc = ppuh.cc;
                     unqhis.ph = ppuh.ph;
                     unqhis.fh = ppuh.fh;
@@ -1302,8 +1292,7 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
             {
                 using (MyDBContext db = new MyDBContext())
                 {
-                    testBasdai model = new testBasdai();
-                    model = db.testBasdai.Where(b => b.visitDate.Equals(bas.visitDate) && b.patientId.Equals(bas.patientId)).FirstOrDefault();
+                    testBasdai model = db.testBasdai.Where(b => b.visitDate.Equals(bas.visitDate) && b.patientId.Equals(bas.patientId)).FirstOrDefault();
                     if (model == null)
                     {
                         db.testBasdai.Add(bas);
@@ -1408,8 +1397,7 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
             {
                 using (MyDBContext db = new MyDBContext())
                 {
-                    ViewRos model = new ViewRos();
-                    model = db.viewRos.Where(p => p.rosName.Equals(name) && p.Flag.Equals("NO")).FirstOrDefault();
+                    ViewRos model = db.viewRos.Where(p => p.rosName.Equals(name) && p.Flag.Equals("NO")).FirstOrDefault();
                     if (model != null)
                     {
                         model.Flag = "YES";
@@ -1444,8 +1432,7 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
             {
                 using (MyDBContext db = new MyDBContext())
                 {
-                    ViewPMH model = new ViewPMH();
-                    model = db.viewPMH.Where(p => p.pmhName.Equals(name) && p.Flag.Equals("NO")).FirstOrDefault();
+                    ViewPMH model = db.viewPMH.Where(p => p.pmhName.Equals(name) && p.Flag.Equals("NO")).FirstOrDefault();
                     if (model != null)
                     {
                         model.Flag = "YES";
@@ -1480,8 +1467,7 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
             {
                 using (MyDBContext db = new MyDBContext())
                 {
-                    ViewHistoryMed model = new ViewHistoryMed();
-                    model = db.viewHistoryMed.Where(p => p.medName.Equals(name) && p.Flag.Equals("NO")).FirstOrDefault();
+                    ViewHistoryMed model = db.viewHistoryMed.Where(p => p.medName.Equals(name) && p.Flag.Equals("NO")).FirstOrDefault();
                     if (model != null)
                     {
                         model.Flag = "YES";
@@ -1516,8 +1502,7 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
             {
                 using (MyDBContext db = new MyDBContext())
                 {
-                    ViewVisitMed model = new ViewVisitMed();
-                    model = db.viewVisitMed.Where(p => p.medName.Equals(name) && p.Flag.Equals("NO")).FirstOrDefault();
+                    ViewVisitMed model = db.viewVisitMed.Where(p => p.medName.Equals(name) && p.Flag.Equals("NO")).FirstOrDefault();
                     if (model != null)
                     {
                         model.Flag = "YES";
@@ -1552,8 +1537,7 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
             {
                 using (MyDBContext db = new MyDBContext())
                 {
-                    ViewCommonMed model = new ViewCommonMed();
-                    model = db.viewCommonMed.Where(p => p.medName.Equals(name) && p.Flag.Equals("NO")).FirstOrDefault();
+                    ViewCommonMed model = db.viewCommonMed.Where(p => p.medName.Equals(name) && p.Flag.Equals("NO")).FirstOrDefault();
                     if (model != null)
                     {
                         model.Flag = "YES";
@@ -1588,8 +1572,7 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
             {
                 using (MyDBContext db = new MyDBContext())
                 {
-                    ViewVisitLab model = new ViewVisitLab();
-                    model = db.viewVisitLab.Where(p => p.labName.Equals(name) && p.labType.Equals(type) && p.Flag.Equals("NO")).FirstOrDefault();
+                    ViewVisitLab model = db.viewVisitLab.Where(p => p.labName.Equals(name) && p.labType.Equals(type) && p.Flag.Equals("NO")).FirstOrDefault();
                     if (model != null)
                     {
                         model.Flag = "YES";
@@ -1625,8 +1608,7 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
             {
                 using (MyDBContext db = new MyDBContext())
                 {
-                    ViewHistoryLab model = new ViewHistoryLab();
-                    model = db.viewHistoryLab.Where(p => p.labName.Equals(name) && p.labType.Equals(type) && p.Flag.Equals("NO")).FirstOrDefault();
+                    ViewHistoryLab model = db.viewHistoryLab.Where(p => p.labName.Equals(name) && p.labType.Equals(type) && p.Flag.Equals("NO")).FirstOrDefault();
                     if (model != null)
                     {
                         model.Flag = "YES";
@@ -1662,8 +1644,7 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
             {
                 using (MyDBContext db = new MyDBContext())
                 {
-                    ViewCommonLab model = new ViewCommonLab();
-                    model = db.viewCommonLab.Where(p => p.labName.Equals(name) && p.labType.Equals(type) && p.Flag.Equals("NO")).FirstOrDefault();
+                    ViewCommonLab model = db.viewCommonLab.Where(p => p.labName.Equals(name) && p.labType.Equals(type) && p.Flag.Equals("NO")).FirstOrDefault();
                     if (model != null)
                     {
                         model.Flag = "YES";

@@ -33,16 +33,14 @@ namespace EVROTRA.JALLEBEX.PRM.MainApp.APIControllers
 
         [HttpGet]
         public dynamic getPga() {
-            TestExtraEntities x = new TestExtraEntities();
-            x = getIdAndDate();
+            TestExtraEntities x = getIdAndDate();
             return TestRepository.getPGA(x.pId, x.visitDate);
         }
 
         /*test for Asdas*/
         [HttpGet]
         public dynamic asdasTest(int pga, int spinal, int peripheral, int shh, int esr) {
-            TestExtraEntities x = new TestExtraEntities();
-            x = getIdAndDate();
+            TestExtraEntities x = getIdAndDate();
             TestAsdas a = new TestAsdas();
             TestSdai s = new TestSdai();
             a.patientId = x.pId;
@@ -60,8 +58,7 @@ namespace EVROTRA.JALLEBEX.PRM.MainApp.APIControllers
         /*test for Cdai*/
         [HttpGet]
         public dynamic cdaiTest(int pga,int tjc, int sjc, int ega) {
-            TestExtraEntities x = new TestExtraEntities();
-            x = getIdAndDate();
+            TestExtraEntities x = getIdAndDate();
             patJointInfo p = new patJointInfo();
             p.patientId = x.pId;
             p.visitDate = x.visitDate;
@@ -74,8 +71,7 @@ namespace EVROTRA.JALLEBEX.PRM.MainApp.APIControllers
         /*test for Das28*/
         [HttpGet]
         public dynamic das28Test(int pga, int tjc, int sjc, int esr) {
-            TestExtraEntities x = new TestExtraEntities();
-            x = getIdAndDate();
+            TestExtraEntities x = getIdAndDate();
             patJointInfo p = new patJointInfo();
             p.patientId = x.pId;
             p.visitDate = x.visitDate;
@@ -88,8 +84,7 @@ namespace EVROTRA.JALLEBEX.PRM.MainApp.APIControllers
         /*test for Dapsa*/
         [HttpGet]
         public dynamic dapsaTest(int pja, int tjc, int sjc,int crp, int pp) {
-            TestExtraEntities x = new TestExtraEntities();
-            x = getIdAndDate();
+            TestExtraEntities x = getIdAndDate();
             patJointInfo p = new patJointInfo();
             TestDapsa d = new TestDapsa();
             p.patientId = x.pId;
@@ -106,8 +101,7 @@ namespace EVROTRA.JALLEBEX.PRM.MainApp.APIControllers
         /*test for Sdai*/
         [HttpGet]
         public dynamic sdaiTest(int pga, int tjc, int sjc, int esr, int ega) {
-            TestExtraEntities x = new TestExtraEntities();
-            x = getIdAndDate();
+            TestExtraEntities x = getIdAndDate();
             patJointInfo p = new patJointInfo();
             TestSdai d = new TestSdai();
             p.patientId = x.pId;
@@ -124,15 +118,13 @@ namespace EVROTRA.JALLEBEX.PRM.MainApp.APIControllers
         /*test for sle*/
         [HttpPost]
         public dynamic testSle(DummySle sle) {
-            TestExtraEntities x = new TestExtraEntities();
-            x = getIdAndDate();
+            TestExtraEntities x = getIdAndDate();
             return TestRepository.sleTest(x, sle);
         }
         /*test for basdai*/
         [HttpPost]
         public dynamic testBasdai(DummyBasdai bas) {
-            TestExtraEntities x = new TestExtraEntities();
-            x = getIdAndDate();
+            TestExtraEntities x = getIdAndDate();
             testBasdai a = new testBasdai();
             a.patientId = x.pId;
             a.visitDate = x.visitDate;

@@ -45,33 +45,20 @@ namespace EVROTRA.JALLEBEX.PRM.MainApp.Models
         {
             try
             {
-
-                var data1 = DataService.getAllRos();
-                var data2 = DataService.getAllPMH();
-                var data3 = DataService.getAllCommonLabs();
-                var data4 = DataService.getAllHistoryLab();
-                var data5 = DataService.getAllCommonMed();
-                var data6 = DataService.getAllHistoryMed();
-                var data7 = DataService.getAlldisease();
-                var data8 = DataService.getAllvisitMed();
-                var data9 = DataService.getAllVisitLab();
-
-
-
                 return
                     new
                     {
                         listItems = new
                         {
-                            rosList = data1,
-                            pmhList = data2,
-                            commonLabList = data3,
-                            historyLabList = data4,
-                            commonMedList = data5,
-                            historyMedList = data6,
-                            diseaseList = data7,
-                            visionMedlist = data8,
-                            visionLablist = data9
+                            rosList = DataService.getAllRos(),
+                            pmhList = DataService.getAllPMH(),
+                            commonLabList = DataService.getAllCommonLabs(),
+                            historyLabList = DataService.getAllHistoryLab(),
+                            commonMedList = DataService.getAllCommonMed(),
+                            historyMedList = DataService.getAllHistoryMed(),
+                            diseaseList = DataService.getAlldisease(),
+                            visionMedlist = DataService.getAllvisitMed(),
+                            visionLablist = DataService.getAllVisitLab()
 
                         },
                         success = true,

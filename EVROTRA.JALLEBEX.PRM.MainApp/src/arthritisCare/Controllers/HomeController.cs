@@ -117,7 +117,6 @@ namespace arthritisCare.Controllers
         public ActionResult patientHistory()
         {
             ViewBag.username = SessionManager.CurrentUser.Login;
-            Patient p = HistoryDataRepository.his;
             return View(HistoryDataRepository.his);
         }
 
