@@ -131,7 +131,7 @@ namespace PRM.Tests
             Assert.Contains(lists["pmhList"], i => (string)i["pmhName"] == "Diabetes");
             Assert.Contains(lists["diseaseList"], i => (string)i["diseaseName"] == "Gout");
             Assert.Contains(lists["historyMedList"], i => (string)i["medName"] == "NSAIDs");
-            Assert.Contains(lists["visionLablist"], i => (string)i["labName"] == "ESR");
+            Assert.Contains(lists["visitLabList"], i => (string)i["labName"] == "ESR");
             Assert.Contains(lists["commonLabList"], i => (string)i["labType"] == "Serology");
         }
 

@@ -57,8 +57,8 @@ namespace EVROTRA.JALLEBEX.PRM.MainApp.Models
                             commonMedList = DataService.getAllCommonMed(),
                             historyMedList = DataService.getAllHistoryMed(),
                             diseaseList = DataService.getAlldisease(),
-                            visionMedlist = DataService.getAllvisitMed(),
-                            visionLablist = DataService.getAllVisitLab()
+                            visitMedList = DataService.getAllvisitMed(),
+                            visitLabList = DataService.getAllVisitLab()
 
                         },
                         success = true,
