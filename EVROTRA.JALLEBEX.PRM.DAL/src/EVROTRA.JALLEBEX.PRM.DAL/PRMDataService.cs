@@ -556,12 +556,11 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
 
         public int UpdateJoints(patJointInfo info)
         {
-            patJointInfo model = new patJointInfo();
             try
             {
                 using (MyDBContext db = new MyDBContext())
                 {
-                    model = db.patJointInfo.Where(p => p.patientId.Equals(info.patientId) && p.visitDate.Equals(info.visitDate)).First();
+                    patJointInfo model = db.patJointInfo.Where(p => p.patientId.Equals(info.patientId) && p.visitDate.Equals(info.visitDate)).First();
                     model.ega = info.ega;
                     db.Entry(model).State = EntityState.Modified;
                     db.SaveChanges();
@@ -691,7 +690,6 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
             {
                 using (MyDBContext db = new MyDBContext())
                 {
-                    TestSle model = new TestSle();
                     db.testSle.Add(sle);                   
                     return db.SaveChanges();
                 }
@@ -732,12 +730,11 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
 
         public int UpdatePatGeneralHistory(PatGeneralHistory info)
         {
-            PatGeneralHistory model = new PatGeneralHistory();
             try
             {
                 using (MyDBContext db = new MyDBContext())
                 {
-                    model = db.patGeneralHistory.Where(p => p.patientId.Equals(info.patientId) && p.visitDate.Equals(info.visitDate)).First();
+                    PatGeneralHistory model = db.patGeneralHistory.Where(p => p.patientId.Equals(info.patientId) && p.visitDate.Equals(info.visitDate)).First();
                     model.weight = info.weight;
                     model.treatmentPlan = info.treatmentPlan;
                     model.systolicBp = info.systolicBp;
@@ -761,12 +758,11 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
 
         public int UpdatePatientVisitInfo(PatVisitHistory info)
         {
-            PatVisitHistory model = new PatVisitHistory();
             try
             {
                 using (MyDBContext db = new MyDBContext())
                 {
-                    model = db.patVisitHistory.Where(p => p.patientId.Equals(info.patientId) && p.visitDate.Equals(info.visitDate)).FirstOrDefault();
+                    PatVisitHistory model = db.patVisitHistory.Where(p => p.patientId.Equals(info.patientId) && p.visitDate.Equals(info.visitDate)).FirstOrDefault();
                     if (model != null)
                     {
                         model.problemList = info.problemList;
@@ -792,14 +788,13 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
         public int UpdateLabInfo(List<PatLabInfo> info)
         {
             RemoveLabAtUpdateTime(info);
-            PatLabInfo model = new PatLabInfo();
             using (MyDBContext db = new MyDBContext())
             {
                 try
                 {
                     foreach (PatLabInfo lab in info)
                     {
-                        model = db.patLabInfo.Where(p => p.patientId.Equals(lab.patientId) && p.visitDate.Equals(lab.visitDate) && p.labName.Equals(lab.labName)).FirstOrDefault();
+                        PatLabInfo model = db.patLabInfo.Where(p => p.patientId.Equals(lab.patientId) && p.visitDate.Equals(lab.visitDate) && p.labName.Equals(lab.labName)).FirstOrDefault();
                         if (model != null)
                         {
                             model.labData = lab.labData;
@@ -869,14 +864,13 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
         public int UpdateMedicineInfo(List<PatMedicineInfo> info)
         {
             RemoveMedAtUpdateTime(info);
-            PatMedicineInfo model = new PatMedicineInfo();
             using (MyDBContext db = new MyDBContext())
             {
                 try
                 {
                     foreach (PatMedicineInfo med in info)
                     {
-                        model = db.patMedicineInfo.Where(p => p.patientId.Equals(med.patientId) && p.visitDate.Equals(med.visitDate) && p.medName.Equals(med.medName)).FirstOrDefault();
+                        PatMedicineInfo model = db.patMedicineInfo.Where(p => p.patientId.Equals(med.patientId) && p.visitDate.Equals(med.visitDate) && p.medName.Equals(med.medName)).FirstOrDefault();
                         if (model != null)
                         {
                             model.medDose = med.medDose;
@@ -947,7 +941,6 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
         public int UpdatePatdiseaseInfo(List<PatDiseaseInfo> info)
         {
             RemoveDiseaseAtUpdateTime(info);
-            PatDiseaseInfo model = new PatDiseaseInfo();
             try
             {
 
@@ -956,7 +949,7 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
 
                     using (MyDBContext db = new MyDBContext())
                     {
-                        model = db.patDiseaseInfo.Where(p => p.patientId.Equals(dis.patientId) && p.visitDate.Equals(dis.visitDate) && p.Id.Equals(dis.Id)).FirstOrDefault();
+                        PatDiseaseInfo model = db.patDiseaseInfo.Where(p => p.patientId.Equals(dis.patientId) && p.visitDate.Equals(dis.visitDate) && p.Id.Equals(dis.Id)).FirstOrDefault();
                         if (model == null && dis.disease != null)
                         {
                             db.patDiseaseInfo.Add(dis);
@@ -1021,12 +1014,11 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
 
         public int UpdateJointInfo(patJointInfo info)
         {
-            patJointInfo model = new patJointInfo();
             try
             {
                 using (MyDBContext db = new MyDBContext())
                 {
-                    model = db.patJointInfo.Where(p => p.patientId.Equals(info.patientId) && p.visitDate.Equals(info.visitDate)).First();
+                    patJointInfo model = db.patJointInfo.Where(p => p.patientId.Equals(info.patientId) && p.visitDate.Equals(info.visitDate)).First();
                     model.das28 = info.das28;
                     model.uac = info.uac;
                     model.sjc = info.sjc;
@@ -1048,14 +1040,13 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
         public int UpdateRosInfo(List<PatRosInfo> info)
         {
             RemoveRosAtUpdateTime(info);
-            PatRosInfo model = new PatRosInfo();
             using (MyDBContext db = new MyDBContext())
             {
                 try
                 {
                     foreach (PatRosInfo med in info)
                     {
-                        model = db.patRosInfo.Where(p => p.patientId.Equals(med.patientId) && p.visitDate.Equals(med.visitDate) && p.id.Equals(med.id)).FirstOrDefault();                        
+                        PatRosInfo model = db.patRosInfo.Where(p => p.patientId.Equals(med.patientId) && p.visitDate.Equals(med.visitDate) && p.id.Equals(med.id)).FirstOrDefault();                        
                         if (med.ros!= null && model == null)
                         {
                             db.patRosInfo.Add(med);
@@ -1119,7 +1110,6 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
         public int UpdatePMHInfo(List<PatPMH_Info> info)
         {
             RemovePmhAtUpdateTime(info);
-            PatPMH_Info model = new PatPMH_Info();
             try
             {
 
@@ -1127,7 +1117,7 @@ namespace EVROTRA.JALLEBEX.PRM.DAL
                 {
                     foreach (PatPMH_Info pmh in info)
                     {
-                        model = db.patPMH_Info.Where(p => p.patientId.Equals(pmh.patientId) && p.visitDate.Equals(pmh.visitDate) && p.pmh.Equals(pmh.pmh) && p.id.Equals(pmh.id)).FirstOrDefault();
+                        PatPMH_Info model = db.patPMH_Info.Where(p => p.patientId.Equals(pmh.patientId) && p.visitDate.Equals(pmh.visitDate) && p.pmh.Equals(pmh.pmh) && p.id.Equals(pmh.id)).FirstOrDefault();
                         if (model == null && pmh.pmh != null)
                         {
                             db.patPMH_Info.Add(pmh);
