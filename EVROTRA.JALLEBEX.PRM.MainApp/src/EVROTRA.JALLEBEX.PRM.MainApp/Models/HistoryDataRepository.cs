@@ -9,7 +9,6 @@ using EVROTRA.JALLEBEX.PRM.Entities;
 using EVROTRA.JALLEBEX.PRM.Entities.customEntities;
 using EVROTRA.JALLEBEX.PRM.UI.Common;
 
-using System.Web;
 using System.Web.Mvc;
 using System.Globalization;
 
