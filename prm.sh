@@ -20,8 +20,8 @@ setup() {
         DEBIAN_FRONTEND=noninteractive apt-get install -y $missing
     fi
     if ! su postgres -c "pg_isready -q"; then
-        # Locks left by a server that is gone (the machine was restarted) keep PostgreSQL from starting.
-        if ! pgrep -u postgres -x postgres >/dev/null; then
+        # Locks left by a server that is gone (the machine was restarted, or the server was killed and is not yet reaped) keep PostgreSQL from starting.
+        if ! pgrep -r R,S,D -u postgres -x postgres >/dev/null; then
             rm -f /var/run/postgresql/.s.PGSQL.5432 /var/run/postgresql/.s.PGSQL.5432.lock /var/lib/postgresql/15/main/postmaster.pid
         fi
         service postgresql start
